@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty placeholder component; it has no fields or behaviour yet.
+/// </summary>
+[System.Serializable]
+public class J_EasyTouchTemplate : MonoBehaviour {
+    public J_EasyTouchTemplate() {
+    }
+}
