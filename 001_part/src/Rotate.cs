@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Rotate : MonoBehaviour {
+    public GameObject someThing;
+    public float speedFactor;
     public Rotate() {
         speedFactor = 0.002f;
     }

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Rotate_Hippo : MonoBehaviour {
+    public GameObject someThing;
+    public float speedFactor;
     public Rotate_Hippo() {
         speedFactor = 0.002f;
     }

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Rotate_Wolf : MonoBehaviour {
+    public GameObject someThing;
+    public float speedFactor;
     public Rotate_Wolf() {
         speedFactor = 0.002f;
     }

@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class Rotate_Zebra : MonoBehaviour {
+    public GameObject someThing;
+    public float speedFactor;
     public Rotate_Zebra() {
         speedFactor = 0.002f;
     }

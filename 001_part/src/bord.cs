@@ -2,6 +2,8 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class bord : MonoBehaviour {
+    public Camera cam;
+    public int type;
     public bord() {
     }
     public virtual void Start() {
