@@ -161,9 +161,9 @@ public static class Device
 		Engine.Frame(Scene.FrameTime);
 	}
 
-	static Touch Finger(int id, float x, float y, TouchPhase phase, float dy = 0)
+	static Touch Finger(float x, float y, TouchPhase phase, float dy = 0)
 	{
-		return new Touch { fingerId = id, position = new Vector2(x, y), deltaPosition = new Vector2(0, dy), phase = phase };
+		return new Touch { position = new Vector2(x, y), deltaPosition = new Vector2(0, dy), phase = phase };
 	}
 
 	// The centre of the object's GUITexture, else where the main camera sees it.
@@ -188,17 +188,17 @@ public static class Device
 				break;
 			case "tap": {
 				Vector3 p = Point(Scene.Find(w[1]));
-				Frame(Finger(0, p.x, p.y, TouchPhase.Began));
-				Frame(Finger(0, p.x, p.y, TouchPhase.Ended));
+				Frame(Finger(p.x, p.y, TouchPhase.Began));
+				Frame(Finger(p.x, p.y, TouchPhase.Ended));
 				Console.WriteLine("tapped " + w[1] + " at " + Format(p));
 				break;
 			}
 			case "drag": {
 				Vector3 p = Point(Scene.Find(w[1]));
 				float dy = float.Parse(w[2], CultureInfo.InvariantCulture);
-				Frame(Finger(0, p.x, p.y, TouchPhase.Began));
-				Frame(Finger(0, p.x, p.y + dy, TouchPhase.Moved, dy));
-				Frame(Finger(0, p.x, p.y + dy, TouchPhase.Ended));
+				Frame(Finger(p.x, p.y, TouchPhase.Began));
+				Frame(Finger(p.x, p.y + dy, TouchPhase.Moved, dy));
+				Frame(Finger(p.x, p.y + dy, TouchPhase.Ended));
 				Console.WriteLine("dragged " + w[1] + " by " + dy + " pixels");
 				break;
 			}
@@ -208,7 +208,7 @@ public static class Device
 				for (int step = 0; step <= 6; step++) {
 					TouchPhase phase = step == 0 ? TouchPhase.Began : step == 6 ? TouchPhase.Ended : TouchPhase.Moved;
 					if (step > 0 && step < 6) d += pixels / 5;
-					Frame(Finger(0, p.x - d / 2, p.y, phase), Finger(1, p.x + d / 2, p.y, phase));
+					Frame(Finger(p.x - d / 2, p.y, phase), Finger(p.x + d / 2, p.y, phase));
 				}
 				Console.WriteLine("pinched " + w[1] + " by " + pixels + " pixels");
 				break;

@@ -30,7 +30,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			activeSelf = true;
-			transform = new Transform { gameObject = this, name = name };
+			transform = new Transform { gameObject = this };
 			components.Add(transform);
 			Engine.objects.Add(this);
 		}
@@ -42,7 +42,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			T component = new T { gameObject = this, name = name };
+			T component = new T { gameObject = this };
 			components.Add(component);
 			MonoBehaviour behaviour = component as MonoBehaviour;
 			if (behaviour != null) {
@@ -173,7 +173,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}

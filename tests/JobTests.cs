@@ -225,7 +225,6 @@ public class RotateTests : SceneTest
 		Vector3 at = Device.Point(Find("Hippo/Hippo"));
 		Touch first = Finger(at, TouchPhase.Moved), second = Finger(at, TouchPhase.Moved);
 		first.deltaPosition = second.deltaPosition = new Vector2(0, 300);
-		second.fingerId = 1;
 		Device.Frame(first, second);
 		Assert.Equal(0.01f, Find("Hippo/Hippo").transform.rotation.eulerAngles.y, 4);
 	}
