@@ -78,20 +78,20 @@ Zebra                                   | Zebra: Renderer Rotate_Zebra
 		objects["Main Camera"].AddComponent<Camera>();
 		Attach(new GameObject("EasyTouch"), "EasyTouch J_EasyTouchTemplate J_EasyButtonTemplate J_EasyJoystickTemplate");
 
-		Dictionary<string, string> lines = new Dictionary<string, string>();
+		// Group/path -> the object's line; a later line for the same object replaces it in place.
+		Dictionary<string, (string group, string path, bool gui, string components)> lines = new Dictionary<string, (string, string, bool, string)>();
 		foreach (string line in Table.Split('\n')) {
 			string[] part = line.Split('|', ':');
 			if (part.Length < 3) continue;
 			foreach (string g in Words(part[0]))
 				foreach (string n in Words(part[1].Replace("*", ""))) {
 					int i = Array.IndexOf(Groups, g);
-					string s = i < 0 ? "" : Suffixes[i];
-					lines[g + (part[1].Contains('*') ? "|*" : "|") + n.Replace("{G}", g).Replace("{s}", s)] = part[2].Replace("{G}", g).Replace("{s}", s);
+					string s = i < 0 ? "" : Suffixes[i], path = n.Replace("{G}", g).Replace("{s}", s);
+					lines[g + "/" + path] = (g, path, part[1].Contains('*'), part[2].Replace("{G}", g).Replace("{s}", s));
 				}
 		}
 		int cell = 0;
-		foreach (KeyValuePair<string, string> line in lines) {
-			string group = line.Key.Split('|')[0], path = line.Key.Split('|')[1].TrimStart('*');
+		foreach (var (group, path, gui, components) in lines.Values) {
 			string[] names = path.Split('/');
 			string name = names[names.Length - 1], key = group == "." ? name : group + "/" + name;
 			int column = Array.IndexOf(Groups, group);
@@ -104,7 +104,7 @@ Zebra                                   | Zebra: Renderer Rotate_Zebra
 			objects[key] = o;
 			if (names.Length > 1) o.transform.parent = objects[group == "." ? names[0] : group + "/" + names[0]].transform;
 			else if (column >= 0) o.transform.parent = objects[group + "Target"].transform;
-			if (line.Key.Contains('*')) {
+			if (gui) {
 				// GUI objects each on their own spot of the upper screen, 48 pixels apart.
 				o.transform.position = new Vector3((24 + 48 * (cell % 26)) / 1280f, (696 - 48 * (cell / 26)) / 720f, 0);
 				cell++;
@@ -113,7 +113,7 @@ Zebra                                   | Zebra: Renderer Rotate_Zebra
 				// 3D objects in the group's column, 10 units in front of the camera: the pallet below the model.
 				o.transform.position = new Vector3(-8.75f + 2.5f * column, name == group ? -2 : name == "ARPallet" ? -4.5f : -3.5f, 10);
 			}
-			Attach(o, line.Value);
+			Attach(o, components);
 		}
 		objects["Word"].GetComponent<TrackableBehaviour>().TrackableName = "Word";
 		objects["BoardLeft"].GetComponent<bord>().type = 1;

@@ -30,8 +30,11 @@ public static class ScreenshotManager
 		}
 		MemoryStream png = new MemoryStream();
 		png.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, 0, 8);
-		Chunk(png, "IHDR", new byte[] { (byte)(width >> 24), (byte)(width >> 16), (byte)(width >> 8), (byte)width,
-			(byte)(height >> 24), (byte)(height >> 16), (byte)(height >> 8), (byte)height, 8, 2, 0, 0, 0 });
+		MemoryStream header = new MemoryStream();
+		BigEndian(header, (uint)width);
+		BigEndian(header, (uint)height);
+		header.Write(new byte[] { 8, 2, 0, 0, 0 }, 0, 5);
+		Chunk(png, "IHDR", header.ToArray());
 		Chunk(png, "IDAT", pixels.ToArray());
 		Chunk(png, "IEND", new byte[0]);
 		return png.ToArray();

@@ -96,10 +96,7 @@ public class AnimalTests : SceneTest
 		Run("found Bear", "tap Bear/ARPallet", "wait 10", "tap Bear/Bear");
 		Assert.Equal("Angry_Bear", Clip("Bear/Bear"));
 		Assert.Equal(1, Sound("Bear/Bear"));
-		Run("wait 2.1");
-		Assert.Equal("Angry_Bear", Clip("Bear/Bear"));
-		Run("wait 0.1");
-		Assert.Equal("Idle_Bear", Clip("Bear/Bear"));
+		ClipThenIdle("Bear/Bear", "Angry_Bear", "Idle_Bear", 2.167, 0);
 	}
 
 	[Fact]
@@ -125,10 +122,7 @@ public class MoodButtonTests : SceneTest
 			Assert.Equal(clip, Clip("Hippo/Hippo"));
 			Assert.Equal(1, Sound("Hippo/" + button));
 			// The button answers on the tap's first frame, one frame before the tap command ends.
-			Run("wait " + (seconds - 0.07));
-			Assert.Equal(clip, Clip("Hippo/Hippo"));
-			Run("wait 0.04");
-			Assert.Equal("Idle_Hippo", Clip("Hippo/Hippo"));
+			ClipThenIdle("Hippo/Hippo", clip, "Idle_Hippo", seconds, 1);
 		}
 	}
 
@@ -145,11 +139,7 @@ public class MoodButtonTests : SceneTest
 	public void AnOlderLionessButtonPlaysItsClipThenIdle()
 	{
 		Run("tap Lioness/Cool_L_Old");
-		Assert.Equal("Lioness_Cool", Clip("Lioness/Lioness"));
-		Run("wait 2.43");
-		Assert.Equal("Lioness_Cool", Clip("Lioness/Lioness"));
-		Run("wait 0.04");
-		Assert.Equal("Lioness_Idle", Clip("Lioness/Lioness"));
+		ClipThenIdle("Lioness/Lioness", "Lioness_Cool", "Lioness_Idle", 2.5, 1);
 	}
 
 	[Fact]

@@ -16,6 +16,17 @@ public abstract class SceneTest
 	protected static int Sound(string path) { return Find(path).GetComponent<AudioSource>().plays; }
 	protected static bool Active(string path) { return Find(path).activeInHierarchy; }
 
+	// The model plays the clip until `seconds` after the touch that started it, then idle; the touch
+	// was framesSinceTouch frames ago.
+	protected static void ClipThenIdle(string model, string clip, string idle, double seconds, int framesSinceTouch)
+	{
+		int due = (int)Math.Ceiling(seconds / Scene.FrameTime - 1e-3);
+		for (int frame = framesSinceTouch; frame < due - 1; frame++) Device.Frame();
+		Assert.Equal(clip, Clip(model));
+		Device.Frame();
+		Assert.Equal(idle, Clip(model));
+	}
+
 	protected static Touch Finger(Vector3 at, TouchPhase phase)
 	{
 		return new Touch { position = at, phase = phase };
