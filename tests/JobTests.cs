@@ -200,6 +200,8 @@ public class PinchTests : SceneTest
 		Assert.Equal(2f, Find("Lioness/Lioness").transform.localScale.y, 3);
 		Run("pinch Lioness/Lioness -15");
 		Assert.Equal(1.5f, Find("Lioness/Lioness").transform.localScale.z, 3);
+		Run("pinch Lioness/Lioness -60");
+		Assert.InRange(Find("Lioness/Lioness").transform.localScale.x, 0.34f, 1.5f);
 	}
 }
 

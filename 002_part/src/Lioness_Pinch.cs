@@ -62,7 +62,9 @@ public class Lioness_Pinch : MonoBehaviour {
 	            // example, deltaPinch 10 over a 0.02 s frame changes each axis by 0.2.
 	            float deltaPinch = Time.deltaTime * gesture.deltaPinch;
 	            Vector3 newScale = transform.localScale;
-	            transform.localScale = new Vector3(newScale.x-deltaPinch, newScale.y-deltaPinch, newScale.z-deltaPinch);
+	            // Lower bound as in Pinch_Rhino, so the scale never reaches zero and turns the model inside out.
+	            if(newScale.x - deltaPinch > 0.34)
+	            	transform.localScale = new Vector3(newScale.x-deltaPinch, newScale.y-deltaPinch, newScale.z-deltaPinch);
 	        }
 	    }
 	
